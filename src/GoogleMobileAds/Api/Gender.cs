@@ -1,0 +1,17 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender information.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>Unknown gender.</summary>
+        Unknown = 0,
+
+        /// <summary>Male gender.</summary>
+        Male = 1,
+
+        /// <summary>Female gender.</summary>
+        Female = 2
+    }
+}
