@@ -80,9 +80,7 @@ namespace UnityEngine
 
 		internal static void Call(MonoBehaviour m, string name, object arg = null)
 		{
-			var key = (m.GetType(), name);
-			if (!methods.TryGetValue(key, out var method))
-				methods[key] = method = m.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var method = Method(m, name);
 			if (method != null)
 				Invoke(m, method, method.GetParameters().Length == 0 ? null : new[] { arg });
 		}
@@ -103,7 +101,7 @@ namespace UnityEngine
 		/// <summary>Finds the script's own IEnumerator method by name and runs it to its first yield at once.</summary>
 		internal static void StartCoroutine(MonoBehaviour m, string name)
 		{
-			var method = m.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var method = Method(m, name);
 			if (method == null) {
 				Print("Coroutine '" + name + "' couldn't be started!");
 				return;
@@ -124,6 +122,15 @@ namespace UnityEngine
 				t.wait = (t.routine.Current as WaitForSeconds)?.seconds ?? 0;
 			else
 				timed.Remove(t);
+		}
+
+		/// <summary>The script's own method of that name, public or private.</summary>
+		static MethodInfo Method(MonoBehaviour m, string name)
+		{
+			var key = (m.GetType(), name);
+			if (!methods.TryGetValue(key, out var method))
+				methods[key] = method = m.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			return method;
 		}
 
 		static void Log(Exception e, string where) => Print(e.GetType().Name + ": " + e.Message + " (" + where + ")");
