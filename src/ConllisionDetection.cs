@@ -98,7 +98,7 @@ public class ConllisionDetection : MonoBehaviour {
 			{
 				if(level==4) {
 					gameObject.GetComponent<Animator>().SetBool("sit",true);
-					FirstAidPersons[level].gameObject.GetComponent<CapsuleCollider>().enabled=false;
+					FirstAidPersons[level+1].gameObject.GetComponent<CapsuleCollider>().enabled=false;
 				StartCoroutine("Method");
 				}
 				else
@@ -117,9 +117,10 @@ public class ConllisionDetection : MonoBehaviour {
 	void OnCollisionExit(Collision other)
 	{
 		// Leaving a trigger before Method runs restores the trigger and the box so aid can be
-		// tried again, but the coroutine already started keeps running.
+		// tried again, and stops the coroutine already started.
 		if(other.gameObject.tag=="trigger"||other.gameObject.tag=="trigger2")
 		{
+			StopCoroutine("Method");
 			box.gameObject.SetActive(true);
 			other.gameObject.SetActive(true);
 			gameObject.GetComponent<Animator>().SetBool("sit",false);

@@ -28,16 +28,19 @@ public class IkController: MonoBehaviour
 					animator.SetLookAtWeight(1);
 					animator.SetLookAtPosition(lookObj.position);
 				}				
-				// Both hands are placed only if leftHandObj is set, and rightHandObj must be set
-				// too or the position read throws.
+				// The hands are placed only if leftHandObj is set; the right hand also needs its
+				// own target.
 				if(leftHandObj != null)	
 				{
 					animator.SetIKPositionWeight(AvatarIKGoal.RightHand,1);
 					animator.SetIKRotationWeight(AvatarIKGoal.RightHand,1);  
 					animator.SetIKPositionWeight(AvatarIKGoal.LeftHand,1);
 					animator.SetIKRotationWeight(AvatarIKGoal.LeftHand,1);			
-					animator.SetIKPosition(AvatarIKGoal.RightHand,rightHandObj.position);
-					animator.SetIKRotation(AvatarIKGoal.RightHand,rightHandObj.rotation);				
+					if(rightHandObj != null)
+					{
+						animator.SetIKPosition(AvatarIKGoal.RightHand,rightHandObj.position);
+						animator.SetIKRotation(AvatarIKGoal.RightHand,rightHandObj.rotation);
+					}
 					animator.SetIKPosition(AvatarIKGoal.LeftHand,leftHandObj.position);
 					animator.SetIKRotation(AvatarIKGoal.LeftHand,leftHandObj.rotation);	
 				}			

@@ -32,9 +32,9 @@ public class levelController : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Only exactly 0 fails the level. LevelNo must be at least 1, or GetChild gets a negative
+		// Health at or below 0 fails the level. LevelNo must be at least 1, or GetChild gets a negative
 		// index.
-		if (score.health == 0) {
+		if (score.health <= 0) {
 			Time.timeScale = 0;
 			levelFail.SetActive (true);
 			levelControler.transform.GetChild (level - 1).gameObject.GetComponent<TimeCounter> ().enabled = false;

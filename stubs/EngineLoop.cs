@@ -22,7 +22,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new();
 
 		/// <summary>A coroutine, or a delayed Destroy where routine is null, waiting in scaled time.</summary>
-		sealed class Timed { public Object target; public IEnumerator routine; public double wait; }
+		sealed class Timed { public Object target; public IEnumerator routine; public double wait; public string name; }
 
 		/// <summary>Builds the scene afresh, then wakes every active object; statics survive, as in Unity.</summary>
 		public static void Load(string scene)
@@ -107,8 +107,12 @@ namespace UnityEngine
 				return;
 			}
 			Later(m, (IEnumerator)method.Invoke(m, null), 0);
+			timed[^1].name = name;
 			Step(timed[^1]);
 		}
+
+		/// <summary>Stops the script's coroutines that were started under that name.</summary>
+		internal static void StopCoroutine(MonoBehaviour m, string name) => timed.RemoveAll(t => t.target == m && t.name == name);
 
 		internal static void Later(Object target, IEnumerator routine, double wait) =>
 			timed.Add(new Timed { target = target, routine = routine, wait = wait });

@@ -31,6 +31,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		public void StartCoroutine(string methodName) => EngineLoop.StartCoroutine(this, methodName);
+		public void StopCoroutine(string methodName) => EngineLoop.StopCoroutine(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 

@@ -182,6 +182,10 @@ public class JobTests
 		Assert.True(On("Stretcher") && Find("Player").GetComponent<IkController>().ikActive);
 		Assert.Equal(Find("RightHandle").transform.position, animator.GetIKPosition(AvatarIKGoal.RightHand));
 		Assert.Equal(Find("WalkTarget").transform.position, animator.GetLookAtPosition());
+		Find("Player").GetComponent<IkController>().rightHandObj = null;
+		Find("LeftHandle").transform.position = new Vector3(1, 2, 3);
+		Assert.DoesNotContain("Exception", Host.Do("wait 0.1"));
+		Assert.Equal(new Vector3(1, 2, 3), animator.GetIKPosition(AvatarIKGoal.LeftHand));
 		Host.Do("touch Player Patient2");
 		Host.Do("wait 1");
 		Assert.True(Bool("Player", "walk") && Enabled<NavMeshAgent>("Player"));

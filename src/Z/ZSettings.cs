@@ -222,42 +222,66 @@ namespace Z
 		public string GetBundleId()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = BundleId_iOS;
+#else
 			temp = BundleId_Android;
+#endif
 			return temp;
 		}
 		
 		public string GetAdMobBannerId()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = Instance.AdMobBannerId_iOS;
+#else
 			temp = Instance.AdMobBannerId_Android;
+#endif
 			return temp;
 		}
 		
 		public string GetAdmobInterstitialId()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = Instance.AdMobInterstitialId_iOS;
+#else
 			temp = Instance.AdMobInterstitialId_Android;
+#endif
 			return temp;
 		}
 
 		public string GetAdmobRewadedAdId()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = Instance.AdMobRewardedVideoId_iOS;
+#else
 			temp = Instance.AdMobRewardedVideoId_Android;
+#endif
 			return temp;
 		}
 
 		public string GetADColonyAppID()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = ADColonyAppId_iOS;
+#else
 			temp = ADColonyAppId_Android;
+#endif
 			return temp;
 		}
 
 		public string GetADColonyZoneID()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = ADColonyZoneId_iOS;
+#else
 			temp = ADColonyZoneId_Android;
+#endif
 			return temp;
 		}
 
@@ -265,21 +289,33 @@ namespace Z
 		public string GetStartAppID()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = StartAppId_iOS;
+#else
 			temp = StartAppId_Android;
+#endif
 			return temp;
 		}
 		
 		public string GetRateUsLink()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = RateLink_iOS;
+#else
 			temp = RateLink_Android;
+#endif
 			return temp;
 		}
 		
 		public string GetMoreAppsLink()
 		{
 			string temp = string.Empty;
+#if UNITY_IOS
+			temp = MoreAppLink_iOS;
+#else
 			temp = MoreAppLink_Android;
+#endif
 			return temp;
 		}
 
