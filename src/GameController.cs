@@ -134,9 +134,6 @@ public class GameController : MonoBehaviour {
         Camera.main.transform.GetChild(0).gameObject.GetComponent<AudioSource>().PlayOneShot(audiobutton);
         Time.timeScale=1;
         camera.GetComponent<PlayerCamera>().enabled = false;
-        // This local shadows the Level field and is never used; the next level is chosen on the
-        // selection screen.
-        int Level = PlayerPrefs.GetInt("LevelNo");
 
        loading.SetActive(true);
 

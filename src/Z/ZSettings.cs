@@ -221,102 +221,84 @@ namespace Z
 
 		public string GetBundleId()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = BundleId_iOS;
+			return BundleId_iOS;
 #else
-			temp = BundleId_Android;
+			return BundleId_Android;
 #endif
-			return temp;
 		}
 		
 		public string GetAdMobBannerId()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = Instance.AdMobBannerId_iOS;
+			return Instance.AdMobBannerId_iOS;
 #else
-			temp = Instance.AdMobBannerId_Android;
+			return Instance.AdMobBannerId_Android;
 #endif
-			return temp;
 		}
 		
 		public string GetAdmobInterstitialId()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = Instance.AdMobInterstitialId_iOS;
+			return Instance.AdMobInterstitialId_iOS;
 #else
-			temp = Instance.AdMobInterstitialId_Android;
+			return Instance.AdMobInterstitialId_Android;
 #endif
-			return temp;
 		}
 
 		public string GetAdmobRewadedAdId()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = Instance.AdMobRewardedVideoId_iOS;
+			return Instance.AdMobRewardedVideoId_iOS;
 #else
-			temp = Instance.AdMobRewardedVideoId_Android;
+			return Instance.AdMobRewardedVideoId_Android;
 #endif
-			return temp;
 		}
 
 		public string GetADColonyAppID()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = ADColonyAppId_iOS;
+			return ADColonyAppId_iOS;
 #else
-			temp = ADColonyAppId_Android;
+			return ADColonyAppId_Android;
 #endif
-			return temp;
 		}
 
 		public string GetADColonyZoneID()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = ADColonyZoneId_iOS;
+			return ADColonyZoneId_iOS;
 #else
-			temp = ADColonyZoneId_Android;
+			return ADColonyZoneId_Android;
 #endif
-			return temp;
 		}
 
 
 		public string GetStartAppID()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = StartAppId_iOS;
+			return StartAppId_iOS;
 #else
-			temp = StartAppId_Android;
+			return StartAppId_Android;
 #endif
-			return temp;
 		}
 		
 		public string GetRateUsLink()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = RateLink_iOS;
+			return RateLink_iOS;
 #else
-			temp = RateLink_Android;
+			return RateLink_Android;
 #endif
-			return temp;
 		}
 		
 		public string GetMoreAppsLink()
 		{
-			string temp = string.Empty;
 #if UNITY_IOS
-			temp = MoreAppLink_iOS;
+			return MoreAppLink_iOS;
 #else
-			temp = MoreAppLink_Android;
+			return MoreAppLink_Android;
 #endif
-			return temp;
 		}
 
 		
