@@ -167,7 +167,7 @@ public class ConllisionDetection : MonoBehaviour {
 		case 3:
 			if(countr==2)
 			{
-				// navMesh is a different class from NavMesh2 in NavMesh.cs.
+				// navMesh is a different class from NavMesh2 in NavMesh2.cs.
 				gameObject.GetComponent<navMesh>().enabled = true;
 				gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = true;
 				navMesh.flag1 = true;

@@ -20,8 +20,6 @@ public class UIHelper : MonoBehaviour {
 
 	//This function is used to redirect the user to google play store.
 	public void RateUs(){
-		// Opens the Android rate link on every platform, since GetRateUsLink reads only the
-		// Android field.
 		Application.OpenURL(ZSettings.Instance.GetRateUsLink());
 	}
 
