@@ -8,14 +8,14 @@ public class Timer : MonoBehaviour {
 
 	public GameObject bike;
 
-	public static bool flag = false;
+	public static bool running = false;
 
 	int level;
 	// Use this for initialization
 
 	void Start () {
-		// The flag is static, so it is reset here and stays false until "Cube" is entered.
-		flag = false;
+		// running is static, so it is reset here and stays false until "Cube" is entered.
+		running = false;
 		level = PlayerPrefs.GetInt ("LevelNo");
 	}
 	
@@ -30,7 +30,7 @@ public class Timer : MonoBehaviour {
 		}
 		// The drain is per frame, not per second. At 60 fps, 0.00005 per frame empties a full bar
 		// in 20000 frames, about 333 s.
-		if (flag) {
+		if (running) {
 			print ("flag...");
 			if (level == 1) {
 				print ("enter...1");
@@ -56,7 +56,7 @@ public class Timer : MonoBehaviour {
 	{
 		
 		if (other.gameObject.name == "Cube") {
-			flag = true;
+			running = true;
 
 		
 		}
@@ -65,7 +65,7 @@ public class Timer : MonoBehaviour {
 	void OnCollisionStay(Collision other)
 	{
 		if (other.gameObject.tag == "trigger" || other.gameObject.tag == "trigger2") {
-			flag = false;
+			running = false;
 		}
 	}
 
@@ -80,7 +80,7 @@ public class Timer : MonoBehaviour {
 	void OnTriggerExit(Collider other)
 	{
 		if (other.gameObject.tag == "trigger" || other.gameObject.tag == "trigger2"|| other.gameObject.tag == "destination") {
-			flag = false;
+			running = false;
 
 		}
 		else if(other.gameObject.tag == "HandleTrigger")

@@ -72,9 +72,9 @@ public class JobTests
 		var fill = Fill("TimeBar");
 		Host.Do("wait 1");
 		Assert.Equal(fill, Fill("TimeBar"));
-		Timer.flag = true;
+		Timer.running = true;
 		Host.Do("touch Player Patient");
-		Assert.False(Timer.flag);
+		Assert.False(Timer.running);
 		Host.Do("stay Player Handle");
 		Assert.True(On("Bike/Body/Handlebar/Hint"));
 		Host.Do("exit Player Handle");
