@@ -8,28 +8,28 @@ public class NavMesh2 : MonoBehaviour {
 	public GameObject canvas;
 	public GameObject  ambulance;
 	public GameObject levelControl;
-	private Vector3 vectr;
-	private Vector3 vectr1;
-	private bool flg;
-	private bool flag=true;
+	private Vector3 personPosition;
+	private Vector3 destinationPosition;
+	private bool goingToDestination;
+	private bool goingToPerson=true;
 
 	int identity;
 	void Awake()
 	{
 		// Both targets are read once in Awake; moving the person or objct later does not change
 		// the path.
-		vectr=person.transform.position;
-		vectr1=objct.transform.position;
+		personPosition=person.transform.position;
+		destinationPosition=objct.transform.position;
 		agent=gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>();
 	}
 	// Update is called once per frame
 	void Update () {
-		// flag is checked first: the agent goes to the person until pickup, then after Method sets
-		// flg it goes to objct.
-		if(flag)
-		agent.destination=vectr;
-		else if(flg)
-			agent.destination=vectr1;
+		// goingToPerson is checked first: the agent goes to the person until pickup, then after
+		// PickUpPerson sets goingToDestination it goes to objct.
+		if(goingToPerson)
+		agent.destination=personPosition;
+		else if(goingToDestination)
+			agent.destination=destinationPosition;
 			
 	}
 	void OnTriggerEnter(Collider other)
@@ -41,31 +41,29 @@ public class NavMesh2 : MonoBehaviour {
 			// The collider is turned off before hiding so it cannot fire the trigger again.
 			other.gameObject.GetComponent<CapsuleCollider>().enabled = false;
 			other.gameObject.SetActive(false);
-			flag=false;
+			goingToPerson=false;
 			gameObject.transform.GetChild(0).gameObject.SetActive(true);
 			ambulance.transform.GetChild(7).gameObject.SetActive(true);
-			StartCoroutine("Method");
+			StartCoroutine("PickUpPerson");
 			}
 			else if(other.gameObject.tag=="destination")
 			{
-				flg=false;
+				goingToDestination=false;
 				gameObject.transform.GetChild(0).gameObject.SetActive(false);
 				gameObject.transform.GetChild(2).gameObject.SetActive(false);
 				gameObject.transform.GetChild(3).gameObject.SetActive(false);
 			ambulance.gameObject.GetComponent<splineMove>().enabled = true;
-			// Method and method are separate coroutines, and the name string picks between them by
-			// case.
-			StartCoroutine("method");
+			StartCoroutine("CompleteLevel");
 			}
 	}
 	
-	IEnumerator Method()
+	IEnumerator PickUpPerson()
 	{
 		yield  return new WaitForSeconds(2);
-		flg=true;
+		goingToDestination=true;
 		gameObject.GetComponent<Animator>().SetBool("person",false);
 	}
-	IEnumerator method()
+	IEnumerator CompleteLevel()
 	{
 		yield return new WaitForSeconds(5);
 			canvas.transform.FindChild("levelComplete").gameObject.SetActive(true);
