@@ -11,7 +11,7 @@ public class GameController : MonoBehaviour {
 	public GameObject Instructions;
     public AudioClip audiobutton;
 	int Level=1;
-	public static int countr=0;
+	public static int pauseState=0;
 
 	/// <summary>
 	/// Runs before Start, so both cameras are off and the level is chosen before any Start reads
@@ -33,7 +33,7 @@ public class GameController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		countr=0;
+		pauseState=0;
 		VehicleCamera.flag=false;
 	
 
@@ -79,17 +79,17 @@ public class GameController : MonoBehaviour {
 		if(camera.GetComponent<PlayerCamera>().enabled==true)
 		{
 			camera.GetComponent<PlayerCamera>().enabled=false;
-			// countr 5 records that the player was on foot, so Resume turns the PlayerCamera back
-			// on instead of driving.
-			countr=5;
+			// pauseState 5 records that the player was on foot, so Resume turns the PlayerCamera
+			// back on instead of driving.
+			pauseState=5;
 		}
 		else
 		{
 
 			person.GetComponent<DriveVehicle>().enabled=false;
 			VehicleCamera.flag=false;
-		// The vehicle case is recorded as countr 0, and Resume then turns DriveVehicle back on.
-		countr=0;
+		// The vehicle case is recorded as pauseState 0, and Resume then turns DriveVehicle back on.
+		pauseState=0;
 		}
 
 		Camera.main.transform.GetChild(0).gameObject.GetComponent<AudioSource>().PlayOneShot(audiobutton);
@@ -98,9 +98,9 @@ public class GameController : MonoBehaviour {
 	public void Resume()
 	{
 		Time.timeScale=1;
-		// A second Pause would see PlayerCamera off and overwrite countr with 0, so resuming would
-		// then pick driving.
-		if(camera.GetComponent<PlayerCamera>().enabled==false&&countr==5)
+		// A second Pause would see PlayerCamera off and overwrite pauseState with 0, so resuming
+		// would then pick driving.
+		if(camera.GetComponent<PlayerCamera>().enabled==false&&pauseState==5)
 		{
 			camera.GetComponent<PlayerCamera>().enabled=true;
 		}

@@ -58,12 +58,12 @@ public class cameraScript : MonoBehaviour {
 			Instructions.SetActive (true);
 			timer.SetActive (true);
 			healthBar.SetActive (true);
-			Function ();
+			ShowLevelStart ();
 			other.gameObject.SetActive (false);
 
 		}
 	}
-	void Function()
+	void ShowLevelStart()
 	{
 		// This uses ConllisionDetection.level, not the LevelNo read in Awake.
 		switch (ConllisionDetection.level) {

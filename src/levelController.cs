@@ -11,18 +11,18 @@ public class levelController : MonoBehaviour {
 	public GameObject levelFail;
 	int level = 1;
 
-	int levl;
+	int destinationStep;
 	public GameObject[] lights;
 
-	int lightCount;
+	int lightsOff;
 	void Awake () {
 
 	}
 	void Start () {
 
-		levl = 0;
+		destinationStep = 0;
 		Time.timeScale = 1;
-		lightCount = 0;
+		lightsOff = 0;
 		level= PlayerPrefs.GetInt ("LevelNo");
 		// Health is static and survives scene reloads, so it is reset on every start.
 		score.health = 5;
@@ -60,9 +60,9 @@ public class levelController : MonoBehaviour {
 				fillImage.fillAmount = 0;
 				this.gameObject.transform.GetChild (0).transform.GetChild (0).transform.GetChild (2).gameObject.SetActive (false);
 
-				// levl starts at 0. The first destination shows child 0 and sets levl to 4. Each
-				// later one shows child 2.
-				if (levl == 4) {
+				// destinationStep starts at 0. The first destination shows child 0 and sets
+				// destinationStep to 4. Each later one shows child 2.
+				if (destinationStep == 4) {
 					GameControl.manager.GetOutVehicle ();
 					box.gameObject.SetActive (true);
 					levelControler.transform.GetChild (ConllisionDetection.level - 1).transform.GetChild (2).gameObject.SetActive (true);
@@ -76,7 +76,7 @@ public class levelController : MonoBehaviour {
 					levelControler.transform.GetChild (ConllisionDetection.level - 1).transform.GetChild (0).gameObject.SetActive (true);
 					other.gameObject.GetComponent<MapMarker> ().isActive = false;
 					trigger.gameObject.SetActive (false);
-					levl = 4;
+					destinationStep = 4;
 				}
 			
 			}	
@@ -94,7 +94,7 @@ public class levelController : MonoBehaviour {
 	/// </summary>
 	public void Lights()
 	{
-		if (lightCount == 0) {
+		if (lightsOff == 0) {
 			
 			foreach (GameObject item in lights) {
 				
@@ -102,7 +102,7 @@ public class levelController : MonoBehaviour {
 				sirenSound.SetActive (false);
 		
 			}
-			lightCount = 1;
+			lightsOff = 1;
 		}
 		else {
 			foreach (GameObject item in lights) {
@@ -110,7 +110,7 @@ public class levelController : MonoBehaviour {
 				item.SetActive (true);
 				sirenSound.SetActive (true);
 			}
-			lightCount = 0;
+			lightsOff = 0;
 				
 		}
 	}
