@@ -5,22 +5,22 @@ public class Arrow : MonoBehaviour {
 	/// <summary>
 	/// Static, so it outlives this instance; Start clears it for each new load of the scene.
 	/// </summary>
-	public static bool flag=false;
+	public static bool secondDestination=false;
 	private int level;
 	void Start () {
-		flag = false;
+		secondDestination = false;
 		// Read once in Start, so a change to LevelNo during play does not redirect the arrow.
 		level=PlayerPrefs.GetInt("LevelNo");
 	}
 	
 	void Update () {
-        Function();
+        PointAtDestination();
 	}
 
-    private void Function()
+    private void PointAtDestination()
 	{
 		// destinations needs at least six entries; level 4 uses two targets, index 3 and then
-		// index 4 once flag is set.
+		// index 4 once secondDestination is set.
 		switch(level)
 		{
 		case 1:
@@ -33,7 +33,7 @@ public class Arrow : MonoBehaviour {
 			gameObject.transform.LookAt(destinations[2].transform);
 			break;
 		case 4:
-			if(flag)
+			if(secondDestination)
 			{
 				gameObject.transform.LookAt(destinations[4].transform);
 			}

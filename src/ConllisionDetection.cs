@@ -19,11 +19,11 @@ public class ConllisionDetection : MonoBehaviour {
 	public static int  level=1;
 	public UnityEngine.UI.Image image;
 	public GameObject[] FirstAidPersons;
-	int countr;
+	int patient;
 
 	// Use this for initialization
 	void Start () {
-		countr=0;
+		patient=0;
 		level = PlayerPrefs.GetInt("LevelNo");
 	
 	}
@@ -37,7 +37,7 @@ public class ConllisionDetection : MonoBehaviour {
 		// contact, so this branch runs once per touch.
 		if(other.gameObject.tag=="trigger")
 		{
-			// Kinematic keeps the rescuer still during the 10 second aid animation; Method undoes
+			// Kinematic keeps the rescuer still during the 10 second aid animation; GiveAid undoes
 			// it.
 			gameObject.GetComponent<Rigidbody>().isKinematic=true;
 			image.gameObject.SetActive(true);
@@ -60,7 +60,7 @@ public class ConllisionDetection : MonoBehaviour {
 		{
 			FirstAidPersons[level].gameObject.GetComponent<CapsuleCollider>().enabled=false;
 			// The obstacle is turned off here, presumably so it stops carving the NavMesh while
-			// the agent takes over in the level 3 branch of Function.
+			// the agent takes over in the level 3 branch of FinishAid.
 			gameObject.GetComponent<UnityEngine.AI.NavMeshObstacle>().enabled = false;
 			gameObject.transform.LookAt(levelControl.transform.GetChild(level-1).transform.GetChild(3).transform);
 		}
@@ -76,36 +76,36 @@ public class ConllisionDetection : MonoBehaviour {
 			gameObject.transform.LookAt(levelControl.transform.GetChild(level-1).transform.GetChild(2).transform);
 		}
 
-			// Started by name so StopCoroutine("Method") could cancel it; Method finishes the aid
+			// Started by name so StopCoroutine("GiveAid") could cancel it; GiveAid finishes the aid
 			// after 10 seconds.
-			StartCoroutine("Method");
+			StartCoroutine("GiveAid");
 		}
 		else if(other.gameObject.tag=="trigger2")
 		{
 			gameObject.GetComponent<Rigidbody>().isKinematic=true;
 			image.gameObject.SetActive(true);
-			// countr 2 marks the second patient, and Function uses it to pick the final step
+			// patient 2 marks the second patient, and FinishAid uses it to pick the final step
 			// instead of the first.
-			countr=2;
+			patient=2;
 			other.gameObject.SetActive(false);
 			box.gameObject.SetActive(false);
 			if(level==3)
 			{
-				// Level 3 skips the aid delay and runs the countr==2 step of Function at once.
-				Function();
+				// Level 3 skips the aid delay and runs the patient==2 step of FinishAid at once.
+				FinishAid();
 			}
 			else
 			{
 				if(level==4) {
 					gameObject.GetComponent<Animator>().SetBool("sit",true);
 					FirstAidPersons[level+1].gameObject.GetComponent<CapsuleCollider>().enabled=false;
-				StartCoroutine("Method");
+				StartCoroutine("GiveAid");
 				}
 				else
 			 {
 					gameObject.GetComponent<Animator>().SetBool("sit",true);
 					FirstAidPersons[level].gameObject.GetComponent<CapsuleCollider>().enabled=false;	
-				StartCoroutine("Method");
+				StartCoroutine("GiveAid");
 			}
 			}
 		}
@@ -116,11 +116,11 @@ public class ConllisionDetection : MonoBehaviour {
 	}
 	void OnCollisionExit(Collision other)
 	{
-		// Leaving a trigger before Method runs restores the trigger and the box so aid can be
+		// Leaving a trigger before GiveAid runs restores the trigger and the box so aid can be
 		// tried again, and stops the coroutine already started.
 		if(other.gameObject.tag=="trigger"||other.gameObject.tag=="trigger2")
 		{
-			StopCoroutine("Method");
+			StopCoroutine("GiveAid");
 			box.gameObject.SetActive(true);
 			other.gameObject.SetActive(true);
 			gameObject.GetComponent<Animator>().SetBool("sit",false);
@@ -128,32 +128,33 @@ public class ConllisionDetection : MonoBehaviour {
 		}
 
 	}
-	IEnumerator  Method()
+	IEnumerator  GiveAid()
 	{
 		// Scaled time, so pausing with timeScale 0 also holds the aid timer.
 		yield return new WaitForSeconds(10);
 		gameObject.GetComponent<Animator>().SetBool("sit",false);
 		gameObject.GetComponent<Rigidbody>().isKinematic=false;
 		image.gameObject.SetActive(false);
-		Function();
+		FinishAid();
 	}
 	
 	/// <summary>
-	/// Runs after aid ends; each level either finishes through METHOD or shows the next goal.
+	/// Runs after aid ends; each level either finishes through ShowLevelComplete or shows the next
+	/// goal.
 	/// </summary>
-	private void Function()
+	private void FinishAid()
 	{
 		switch(level)
 		{
 		case 1:
 			FirstAidPersons[level-1].gameObject.GetComponent<Animator>().SetBool("stand",true);
-			StartCoroutine("METHOD");
+			StartCoroutine("ShowLevelComplete");
 			break;
 		case 2:
-			if(countr==2)
+			if(patient==2)
 			{
 				FirstAidPersons[level].gameObject.GetComponent<Animator>().SetBool("stand",true);
-				StartCoroutine("METHOD");
+				StartCoroutine("ShowLevelComplete");
 
 			}
 			else
@@ -165,12 +166,12 @@ public class ConllisionDetection : MonoBehaviour {
 			}
 			break;
 		case 3:
-			if(countr==2)
+			if(patient==2)
 			{
 				// navMesh is a different class from NavMesh2 in NavMesh2.cs.
 				gameObject.GetComponent<navMesh>().enabled = true;
 				gameObject.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = true;
-				navMesh.flag1 = true;
+				navMesh.startWalking = true;
 				vehicleControls.SetActive(false);
 			}
 			else
@@ -183,10 +184,10 @@ public class ConllisionDetection : MonoBehaviour {
 			}
 			break;
 		case 4:
-			if(countr==2)
+			if(patient==2)
 			{
 				FirstAidPersons[level+1].gameObject.GetComponent<Animator>().SetBool("boolian",true);
-				StartCoroutine("METHOD");
+				StartCoroutine("ShowLevelComplete");
 
 			}
 			else
@@ -203,7 +204,7 @@ public class ConllisionDetection : MonoBehaviour {
 				Destroy(levelControl.transform.GetChild(level-1).transform.FindChild("arrows").gameObject,15);
 				box.SetActive(true);
 				// Switches the Arrow to point at destinations[4].
-				Arrow.flag=true;
+				Arrow.secondDestination=true;
 				miniMap.transform.GetChild(0).gameObject.GetComponent<UnityEngine.UI.Image>().enabled=false;
 
 			}
@@ -222,7 +223,7 @@ public class ConllisionDetection : MonoBehaviour {
 			
 		}
 	}
-	IEnumerator METHOD()
+	IEnumerator ShowLevelComplete()
 	{
 		// A 1 second delay before the complete screen, then the level's timer is stopped.
 		yield  return new WaitForSeconds(1);

@@ -5,26 +5,26 @@ using UnityEngine.UI;
 
 public class navMesh : MonoBehaviour {
 	private UnityEngine.AI.NavMeshAgent agent;
-	public static bool flag = false;
-	public static bool flag1 = false;
+	public static bool walking = false;
+	public static bool startWalking = false;
 	public GameObject objct;
 	public GameObject Camera;
 	public GameObject canvas;
 	public GameObject cameraPos;
 	public GameObject levelControl;
-	Vector3 vector;
+	Vector3 target;
 	public Image image;
 
 	void Awake(){
 	
 		// Statics outlive a scene reload, so both are cleared here or a restarted level would
 		// begin already finished.
-		flag = false;
-		flag1 = false;
+		walking = false;
+		startWalking = false;
 	}
 	// Use this for initialization
 	void Start () {
-		vector = (objct.transform.position);
+		target = (objct.transform.position);
 
 		agent = GetComponent<UnityEngine.AI.NavMeshAgent> ();
 
@@ -35,9 +35,9 @@ public class navMesh : MonoBehaviour {
 
 
 
-			if (flag) {
+			if (walking) {
 
-						agent.destination = vector;
+						agent.destination = target;
 						// The obstacle is turned off so the agent on the same object can move.
 						gameObject.GetComponent<UnityEngine.AI.NavMeshObstacle> ().enabled = false;
 			gameObject.GetComponent <ThirdPersonUserControl>().enabled = false;
@@ -47,23 +47,23 @@ public class navMesh : MonoBehaviour {
 						Camera.GetComponent<PlayerCamera>().enabled = false;
 						Camera.transform.position = cameraPos.transform.position;
 						Camera.transform.rotation = cameraPos.transform.rotation;
-						StartCoroutine("method");
+						StartCoroutine("CompleteLevel");
 				} else {
-						if (flag1) {
+						if (startWalking) {
 				gameObject.GetComponent <UnityEngine.AI.NavMeshObstacle>().enabled = false;
 								gameObject.GetComponent<Animator> ().SetBool ("walk", true);
 						// Start runs again to re-read the target's position and agent at the
 						// moment of the trigger.
 						Start ();
-						// flag1 is a one-frame trigger; it hands over to flag, which then holds
+						// startWalking is a one-frame trigger; it hands over to walking, which then holds
 						// for every later frame.
-						flag1 = false;
-						flag = true;
+						startWalking = false;
+						walking = true;
 						}
 				}
 		}
 
-	IEnumerator method(){
+	IEnumerator CompleteLevel(){
 	
 		yield return new WaitForSeconds(4);
 		image.gameObject.SetActive (false);

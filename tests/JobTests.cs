@@ -160,7 +160,7 @@ public class JobTests
 		Play(4, ToPatient.Append("wait 11").ToArray());
 		var goal = Find("Levels/Level4/Spot1");
 		Assert.True(Bool("Victim4", "boolian") && On("Page4") && goal.activeSelf && goal.GetComponent<MapMarker>().isActive);
-		Assert.True(On("Handle") && On("arrows") && On("box") && Arrow.flag);
+		Assert.True(On("Handle") && On("arrows") && On("box") && Arrow.secondDestination);
 		Assert.False(On("Page3") || Find("Map").GetComponent<Image>().enabled);
 		Assert.Equal(Toward("Arrow", "Levels/Level4/Spot1"), Find("Arrow").transform.forward.ToString());
 		Host.Do("click GameControl GetInVehicle");
